@@ -39,7 +39,7 @@ namespace WindowsFormsApplication1
                 WebRequest wbRequest = WebRequest.Create(url);
                 WebResponse webResp = wbRequest.GetResponse();
                 Stream responseStream = webResp.GetResponseStream();
-                FileStream fs = new FileStream(path + Path.GetFileName(url), FileMode.OpenOrCreate, FileAccess.Write);
+                FileStream fs = new FileStream(path + Path.GetFileName(url), FileMode.Create, FileAccess.Write);
                 byte[] bArr = new byte[512];
                 int size = responseStream.Read(bArr, 0, bArr.Length);
                 while (size > 0)

@@ -29,6 +29,7 @@ namespace WindowsFormsApplication1
         public void LoadImgSavesTheBytesOverALongerFile()
         {
             Directory.CreateDirectory(dir + "out");
+            File.WriteAllText(dir + "out/f.txt", "longer old content here");
             File.WriteAllBytes(dir + "f.txt", new Byte[] { 110, 0, 255 });
             Assert.Equal("1", DownImage.loadImg("file://" + dir + "f.txt", dir + "out/"));
             Assert.Equal(new Byte[] { 110, 0, 255 }, File.ReadAllBytes(dir + "out/f.txt"));
