@@ -19,7 +19,7 @@ namespace WindowsFormsApplication1
                 MemoryStream ms = new MemoryStream(bytes, 0, bytes.Length);
                 Bitmap bittmp = new Bitmap(ms);
                 /////////将图片保存为bmp格式的图片///////////////////
-                bittmp.Save(path + Path.GetFileNameWithoutExtension(url) + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+                bittmp.Save(path + Path.GetFileNameWithoutExtension(url.Split('?', '#')[0]) + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
 
                 /////////////////////////////////////////////////////
                 bittmp.Dispose();
@@ -39,7 +39,7 @@ namespace WindowsFormsApplication1
                 WebRequest wbRequest = WebRequest.Create(url);
                 WebResponse webResp = wbRequest.GetResponse();
                 Stream responseStream = webResp.GetResponseStream();
-                FileStream fs = new FileStream(path + Path.GetFileName(url), FileMode.Create, FileAccess.Write);
+                FileStream fs = new FileStream(path + Path.GetFileName(url.Split('?', '#')[0]), FileMode.Create, FileAccess.Write);
                 byte[] bArr = new byte[512];
                 int size = responseStream.Read(bArr, 0, bArr.Length);
                 while (size > 0)

@@ -17,7 +17,7 @@ namespace WindowsFormsApplication1
             png.SetPixel(0, 0, Color.Red);
             png.SetPixel(1, 0, Color.Blue);
             png.Save(dir + "p.png", ImageFormat.Png);
-            Assert.Equal("1", DownImage.downimage("file://" + dir + "p.png", dir));
+            Assert.Equal("1", DownImage.downimage("file://" + dir + "p.png?v=1.2", dir));
             Bitmap bmp = new Bitmap(dir + "p.bmp");
             Assert.Equal(ImageFormat.Bmp, bmp.RawFormat);
             Assert.Equal(png.Size, bmp.Size);
@@ -31,7 +31,7 @@ namespace WindowsFormsApplication1
             Directory.CreateDirectory(dir + "out");
             File.WriteAllText(dir + "out/f.txt", "longer old content here");
             File.WriteAllBytes(dir + "f.txt", new Byte[] { 110, 0, 255 });
-            Assert.Equal("1", DownImage.loadImg("file://" + dir + "f.txt", dir + "out/"));
+            Assert.Equal("1", DownImage.loadImg("file://" + dir + "f.txt#v", dir + "out/"));
             Assert.Equal(new Byte[] { 110, 0, 255 }, File.ReadAllBytes(dir + "out/f.txt"));
         }
 
