@@ -19,7 +19,7 @@ namespace WindowsFormsApplication1
                 MemoryStream ms = new MemoryStream(bytes, 0, bytes.Length);
                 Bitmap bittmp = new Bitmap(ms);
                 /////////将图片保存为bmp格式的图片///////////////////
-                bittmp.Save(path + Path.GetFileNameWithoutExtension(url.Split('?', '#')[0]) + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+                bittmp.Save(path + Path.GetFileNameWithoutExtension(url.Split('?', '#')[0]) + ".bmp", ImageFormat.Bmp);
 
                 /////////////////////////////////////////////////////
                 bittmp.Dispose();
